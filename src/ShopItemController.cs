@@ -1,5 +1,4 @@
 using System;
-using AssetBundles;
 using Code.TemplateData;
 using SmartLocalization;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using Assets.Code.Core.Window;
 using Assets.Code.Utils;
 using Code.Core;
 using Code.GameData;
