@@ -22,16 +22,12 @@ namespace CloudOnce.Internal
             Func<string, T> getter, Action<string, T> setter)
         {
             Key = key;
-            PersistenceType = persistenceType;
-            DefaultValue = defaultValue;
             _value = value;
             _getter = getter;
             _setter = setter;
         }
 
         public string Key { get; }
-        public PersistenceType PersistenceType { get; }
-        public T DefaultValue { get; }
 
         public T Value
         {

@@ -53,7 +53,7 @@ namespace UnityEngine
         internal static int Building;
         internal readonly List<Component> Components = new List<Component>();
         internal bool Live;
-        public readonly Func<GameObject> Recipe;
+        internal readonly Func<GameObject> Recipe;
 
         public GameObject(string name) : this(name, null)
         {
@@ -349,7 +349,6 @@ namespace UnityEngine
 
         public static void Frame(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             var behaviours = Behaviours.ToList();
             foreach (var behaviour in behaviours.Where(behaviour => !behaviour.Started && behaviour.isActiveAndEnabled))
@@ -421,8 +420,6 @@ namespace UnityEngine
             }
         }
 
-        public string error { get; private set; }
-
         public string text
         {
             get { return _request.IsCompleted ? _request.Result : string.Empty; }
@@ -449,7 +446,6 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                error = e.Message;
                 Debug.LogErrorFormat("WWW {0}: {1}", url, e.Message);
                 return string.Empty;
             }
@@ -459,7 +455,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
     }
 
     public enum KeyCode
