@@ -134,12 +134,12 @@ namespace UnityEngine
             {
                 Notify(false);
             }
-            foreach (var behaviour in Tree().SelectMany(child => child.Components).OfType<MonoBehaviour>())
-            {
-                behaviour.Remove();
-            }
             foreach (var child in Tree())
             {
+                foreach (var behaviour in child.Components.OfType<MonoBehaviour>())
+                {
+                    behaviour.Remove();
+                }
                 child.Live = false;
             }
             transform.SetParent(null);
