@@ -228,13 +228,10 @@ public class SettingViewController : MonoBehaviour
                         {
                             CoinController.AddObject(new Vector3(Screen.width/2, Screen.height/2), CoinController.Type.Gold, item.Num, "redeem_code");
                         }
-                        else if (itemData != null)
+                        else if (itemData != null && itemData.Type == ItemType.Weapon)
                         {
-                            if (itemData.Type == ItemType.Weapon)
-                            {
-                                newWeapons.Add(item);
-                                isPrompt = false;
-                            }
+                            newWeapons.Add(item);
+                            isPrompt = false;
                         }
                         else
                         {

@@ -29,6 +29,8 @@ public class ShopItemController : MonoBehaviour
     public Sprite OwnedBgImage;
     public Sprite NotOwnedBgImage;
     public Text SaleDiscountText;
+    private GameObject _effectObj;
+    private bool _isButtonRaised;
     
     private void Start()
     {
@@ -61,6 +63,10 @@ public class ShopItemController : MonoBehaviour
         }
 
         Icon.SetNativeSize();
+        if (_effectObj != null)
+        {
+            Destroy(_effectObj);
+        }
         var effectPrefab = Resources.Load<GameObject>("Prefabs/EffectPrefabs/Effect_" + context.Icon);
         if (effectPrefab != null)
         {
@@ -68,11 +74,13 @@ public class ShopItemController : MonoBehaviour
             effObj.transform.SetParent(Icon.transform);
             effObj.transform.localPosition = effectPrefab.transform.localPosition;
             effObj.transform.localScale = Vector3.one;
+            _effectObj = effObj;
         }
 
-        if (context.Icon.Contains("6w"))
+        if (context.Icon.Contains("6w") && !_isButtonRaised)
         {
             PurchaseButton.transform.localPosition += new Vector3(0, 2, 0);
+            _isButtonRaised = true;
         }
     }
 }

@@ -38,6 +38,7 @@ public class RedeemTests
         Host.Do("click Back");
         Host.Start();
         Assert.Equal(500 + 200 + 200, Game.Save.Inventory.Items[1]);
+        Assert.Equal(2, Game.Save.Inventory.Items[2001]);
         Assert.Equal(3, Game.Save.Inventory.Items[9001]);
         Assert.Equal(new[] {1001, 1002}, Game.Save.ProductData.UnlockedItems);
     }

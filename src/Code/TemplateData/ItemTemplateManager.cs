@@ -6,7 +6,8 @@ namespace Code.TemplateData
     public enum ItemType
     {
         Gold,
-        Weapon
+        Weapon,
+        Prop
     }
 
     public class ItemTemplateData
