@@ -85,12 +85,12 @@ namespace Assets.Code.Views.Shope
                     Logger.LogErrorFormat("prefab not found, product id={0}, prefab={1}", shopItemData.ProductId, prefabPath);
                     continue;
                 }
-                var itemController = Instantiate(prefab);
-                itemController.transform.SetParent(ItemParent);
-                itemController.transform.localScale = Vector3.one;
-                itemController.transform.localPosition = Vector3.zero;
+                var itemPanel = Instantiate(prefab);
+                itemPanel.transform.SetParent(ItemParent);
+                itemPanel.transform.localScale = Vector3.one;
+                itemPanel.transform.localPosition = Vector3.zero;
 
-                var script = itemController.GetComponent<ShopItemController>();
+                var itemController = itemPanel.GetComponent<ShopItemController>();
                 var isOwned = GameSettings.Instance.PlayerSaveData.MyStoreData.OwnedProductList.Contains(shopItemData.ProductId);
 
                 var context = new ShopItemContext
@@ -103,15 +103,15 @@ namespace Assets.Code.Views.Shope
                     SaleDiscount = shopItemData.SaleDiscount,
                     IsOwned = isOwned
                 };
-                script.OnPurchaseCheck = OnPurchase;
-                script.UpdateBy(context);
-                this._shopList.Add(shopItemData.ProductId, script);
+                itemController.OnPurchaseCheck = OnPurchase;
+                itemController.UpdateBy(context);
+                this._shopList.Add(shopItemData.ProductId, itemController);
             }
             
-            var enyty = Instantiate(_itemEmptyPrefab);
-            enyty.transform.SetParent(ItemParent);
-            enyty.transform.localScale = Vector3.one;
-            enyty.transform.localPosition = Vector3.zero;
+            var empty = Instantiate(_itemEmptyPrefab);
+            empty.transform.SetParent(ItemParent);
+            empty.transform.localScale = Vector3.one;
+            empty.transform.localPosition = Vector3.zero;
         }
 
         private void OnPurchaseCallback(IAPState state, string productId)
