@@ -49,7 +49,7 @@ public class SettingViewController : MonoBehaviour
     public HorizontalScrollSnap LanguageScroll;
     public HorizontalScrollSnap QualityScroll;
 
-    private static float _originalMusicVolumn;
+    private static float _originalMusicVolume;
     private string _myWebServiceURL = "http://codes.example/code";
     private AsyncActionManager _asyncManager = new AsyncActionManager();
     private bool _redeemClickFlag;
@@ -97,7 +97,7 @@ public class SettingViewController : MonoBehaviour
 
     protected static void OnMusicChanged(bool isOn)
     {
-        SoundManager.Instance.MasterAudioMixer.SetFloat("MusicVolume", isOn ? _originalMusicVolumn : -80);
+        SoundManager.Instance.MasterAudioMixer.SetFloat("MusicVolume", isOn ? _originalMusicVolume : -80);
         if (isOn)
         {
             SoundManager.Instance.MusicAudioSource.Play();
@@ -316,9 +316,9 @@ public class SettingViewController : MonoBehaviour
 
     public static void LoadSetting()
     {
-        if (!SoundManager.Instance.MasterAudioMixer.GetFloat("MusicVolume", out _originalMusicVolumn))
+        if (!SoundManager.Instance.MasterAudioMixer.GetFloat("MusicVolume", out _originalMusicVolume))
         {
-            _originalMusicVolumn = -9.0f;
+            _originalMusicVolume = -9.0f;
         }
 
         OnMusicChanged(GameSettings.Instance.PlayerSaveData.MyRecordData.IsMusicOn);
