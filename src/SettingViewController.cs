@@ -224,7 +224,7 @@ public class SettingViewController : MonoBehaviour
                     {
                         var itemData = TemplateDataManager.ItemTemplateManager.Get(item.ItemId);
                         var isPrompt = true;
-                        if (item.ItemId == 1)
+                        if (item.ItemId == CoinController.GoldItemId)
                         {
                             CoinController.AddObject(new Vector3(Screen.width/2, Screen.height/2), CoinController.Type.Gold, item.Num, "redeem_code");
                         }
